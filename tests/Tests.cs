@@ -3,6 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The jobs and the rules they rest on, each from the example's scene built afresh.
 /// </summary>
