@@ -60,12 +60,12 @@ public class VersusMenuListener : MonoBehaviour {
 		ownGauge.value = myInfo.maxGaugePoints / 2000f;
 		if (UFE.gameMode == GameMode.MapMode) {
 			// Map enemy life grows 120 per level: level 10 gives 2200.
-			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints = (int)(1000 + (120*GameConstants.MapLevelNo));
+			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints = 1000 + 120*GameConstants.MapLevelNo;
 		}
 		else if (UFE.gameMode == GameMode.KnockoutMode){
 			// Knockout enemy life grows 300 per match, with the first match counted as 1: match
 			// number 0 gives 1300.
-			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints = (int)(1000 + (300*(UFEGameConstants.getKnockoutMatchNumber()+1)));
+			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints = 1000 + 300*(UFEGameConstants.getKnockoutMatchNumber()+1);
 		}
 		enemyHealth.value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints / 5000f;
 		enemyGauge.value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints / 2000f;
@@ -95,7 +95,7 @@ public class VersusMenuListener : MonoBehaviour {
 	public void nextMatchButtonClicked()
 	{
 		// Starting the next match goes back through the warm-up scene.
-		GameObject obj = Instantiate(Resources.Load("SubMenus/WarmUpPlayersMenu")) as GameObject;
+		Instantiate(Resources.Load("SubMenus/WarmUpPlayersMenu"));
 		Destroy(transform.root.gameObject);
 	}
 
