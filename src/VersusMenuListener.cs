@@ -20,7 +20,7 @@ public class VersusMenuListener : MonoBehaviour {
 		UFEBridgeScript.instance.setCameraToInitialPosition();
 		UFEBridgeScript.state = UFEBridgeScript.MenuState.VERSUS_MENU;
 		if (UFE.gameMode == GameMode.KnockoutMode) {
-			UFEBridgeScript.instance.enemyIndex = UFEBridgeScript.instance.enemyIndex;
+			// Knockout keeps the enemy already chosen.
 
 		} 
 		else if (UFE.gameMode == GameMode.MapMode) {
@@ -39,7 +39,7 @@ public class VersusMenuListener : MonoBehaviour {
 		}
 		else {UFEBridgeScript.instance.enemyIndex = 1;}
 		// Cleared so selectMyPlayer and InstantiateEnemy assign fresh characters; player1Character
-		// must be set again before line 213.
+		// must be set again before its life is set below.
 		UFE.config.player1Character = null;
 		UFE.config.player2Character = null;
 		UFEBridgeScript.instance.selectMyPlayer();
@@ -52,8 +52,6 @@ public class VersusMenuListener : MonoBehaviour {
 		if (UFE.gameMode != GameMode.KnockoutMode && UFE.gameMode != GameMode.MapMode) {instructionText.text = "VERSUS MENU";}
 
 		myInfo = UFE.config.player1Character;
-
-		UFE.config.player1Character = myInfo;
 
 		// Bars are normalized to maxima of 5000 life and 2000 gauge; 2500 life fills half.
 		ownhealth.value = myInfo.lifePoints / 5000f;
