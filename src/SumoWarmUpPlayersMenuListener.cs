@@ -85,8 +85,7 @@ public class SumoWarmUpPlayersMenuListener : MonoBehaviour {
         if (UI != null)
         {
             AdConstants.currentState = AdConstants.States.OnPlaying;
-            // Repeats the tag lookup; only runs when the UI object was found above.
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+            UI.GetComponent<AdManager>().ChangeState();
         }
         if (UFE.gameMode == GameMode.StoryMode)
         {
