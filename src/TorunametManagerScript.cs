@@ -48,16 +48,16 @@ public class TorunametManagerScript : MonoBehaviour
 	}
 	public void selectRandomTeamsForTournament()
 	{
-		string[] temp = ControllerScript.getArrayOfTeams();
+		string[] teams = ControllerScript.getArrayOfTeams();
 
 		// The upper bound is exclusive, so only the first 9 entries of the team array (indices 0
 		// to 8) can be drawn.
 		int random = UnityEngine.Random.Range(0, 9);
-		string code = temp[random];
+		string code = teams[random];
 
 		// A team already used or equal to the player's team is rejected and the draw repeats; once
 		// all 9 candidates are used this recursion never ends.
-		if (!arrayOfTeams.Contains(code) && !(code).Equals(ControllerScript.team1))
+		if (!arrayOfTeams.Contains(code) && !code.Equals(ControllerScript.team1))
 		{
 			arrayOfTeams.Add(code);
 			ControllerScript.team2 = random;
