@@ -107,7 +107,7 @@ public class SumoWarmUpPlayersMenuListener : MonoBehaviour {
         if (AdConstants.shouldBannerShowInMatch == 1)
         {
             // Assumes a UI-tagged object exists whenever the banner flag is 1.
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().HideBannerAd();
+            UI.GetComponent<AdController>().HideBannerAd();
         }
     }
 
